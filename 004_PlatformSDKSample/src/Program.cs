@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace PlatformSDKSample
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Visual styles and text rendering must be set before any form is created, so these
+            // come first.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainUI());
+        }
+    }
+}
