@@ -51,10 +51,10 @@ namespace PlatformSDKSample.Tests
 
         void SetLoginInfo(ref PlatformSDK.TLoginInfo loginInfo)
         {
-            loginInfo.IP = "10.16.105.85";
+            loginInfo.IP = TestContext.Parameters.Get("secondServerIP", "127.0.0.2");
             loginInfo.userName = "admin";
             loginInfo.password = "<password>";
-            loginInfo.port = Convert.ToUInt32(3454);
+            loginInfo.port = Convert.ToInt32(3454);
             loginInfo.pfMessCB = this.messCB;
             loginInfo.context = (IntPtr)this.gcThis;
             loginInfo.timeoutSeconds = 20;
@@ -82,7 +82,7 @@ namespace PlatformSDKSample.Tests
 
         /// <summary>
         /// Returns the camera's raw text response; the tests compare only whether it changed, never
-        /// parse it.
+        /// parse it. The response is closed, so its connection goes back to the pool.
         /// </summary>
         private string getPanFromWeb()
         {
@@ -91,9 +91,10 @@ namespace PlatformSDKSample.Tests
             wc.Credentials = myCredentials;
             // Goes straight to the camera, not through the recorder, so the check does not depend
             // on the SDK under test.
-            var stream = wc.OpenRead("http://172.18.150.48/cgi-bin/camctrl/camctrl.cgi?getpan");
+            var stream = wc.OpenRead(TestContext.Parameters.Get("cameraPanURL", "http://127.0.0.1:18003/cgi-bin/camctrl/camctrl.cgi?getpan"));
             StreamReader sr = new StreamReader(stream);
             string str = sr.ReadToEnd();
+            sr.Close();
             return str;
         }
 

@@ -65,10 +65,10 @@ namespace PlatformSDKSample.Tests
         /// </summary>
         void SetLoginInfo(ref PlatformSDK.TLoginInfo loginInfo)
         {
-            loginInfo.IP = "10.16.105.85";
+            loginInfo.IP = TestContext.Parameters.Get("secondServerIP", "127.0.0.2");
             loginInfo.userName = "admin";
             loginInfo.password = "<password>";
-            loginInfo.port = Convert.ToUInt32(3454);
+            loginInfo.port = Convert.ToInt32(3454);
             loginInfo.pfMessCB = this.messCB;
             // Passes the GCHandle from SetUp, so SetUp must allocate it before this runs.
             loginInfo.context = (IntPtr)this.gcThis;
@@ -174,8 +174,8 @@ namespace PlatformSDKSample.Tests
             // Fixed one-second wait for the event callback; a slower device makes the test fail.
             System.Threading.Thread.Sleep(1000);
 
-            Assert.AreEqual(true, eventList.Exists(eventInfo => { return eventInfo.eventType == PlatformSDK.EEventType.PF_EVT_NVR_DOSTATE
-                                                                        && eventInfo.deviceType == PlatformSDK.EDeviceType.PF_DEVICE_NVR_8IO
+            Assert.AreEqual(true, eventList.Exists(eventInfo => { return eventInfo.eventType == PlatformSDK.EEventType.DO
+                                                                        && eventInfo.deviceType == PlatformSDK.EDeviceType.station
                                                                         && eventInfo.index == 1
                                                                         && eventInfo.trigger == 0; }));        
         }
@@ -192,8 +192,8 @@ namespace PlatformSDKSample.Tests
             PlatformSDK.SetNVRDO(loginHandle, 1, 1);           
             System.Threading.Thread.Sleep(1000);
 
-            Assert.AreEqual(true, eventList.Exists(eventInfo => { return eventInfo.eventType == PlatformSDK.EEventType.PF_EVT_NVR_DOSTATE
-                                                                        && eventInfo.deviceType == PlatformSDK.EDeviceType.PF_DEVICE_NVR_8IO
+            Assert.AreEqual(true, eventList.Exists(eventInfo => { return eventInfo.eventType == PlatformSDK.EEventType.DO
+                                                                        && eventInfo.deviceType == PlatformSDK.EDeviceType.station
                                                                         && eventInfo.index == 1
                                                                         && eventInfo.trigger == 1; }));
         }
@@ -273,7 +273,7 @@ namespace PlatformSDKSample.Tests
             // on this device.
             queryNVRLogReq.startTime = 1575849600;
             queryNVRLogReq.endTime = 1575936000;
-            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.PF_QUERY_NVR_SYSTEM_LOG;
+            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.system;
             int logNum = 0;
             IntPtr Loglist = IntPtr.Zero;
 
@@ -289,7 +289,7 @@ namespace PlatformSDKSample.Tests
             queryNVRLogReq.maxRecords = 5000;
             queryNVRLogReq.startTime = 1575849600;
             queryNVRLogReq.endTime = 1575936000;
-            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.PF_QUERY_NVR_RECORDING_LOG;
+            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.recording;
             int logNum = 0;
             IntPtr Loglist = IntPtr.Zero;
 
@@ -306,7 +306,7 @@ namespace PlatformSDKSample.Tests
             queryNVRLogReq.maxRecords = 5000;
             queryNVRLogReq.startTime = 1575849600;
             queryNVRLogReq.endTime = 1575936000;
-            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.PF_QUERY_NVR_ABNORMAL_EVENT_LOG;
+            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.abnormalEvent;
             int logNum = 0;
             IntPtr Loglist = IntPtr.Zero;
 
@@ -323,7 +323,7 @@ namespace PlatformSDKSample.Tests
             queryNVRLogReq.maxRecords = 5000;
             queryNVRLogReq.startTime = 1575849600;
             queryNVRLogReq.endTime = 1575936000;
-            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.PF_QUERY_NVR_ERROR_LOG;
+            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.error;
             int logNum = 0;
             IntPtr Loglist = IntPtr.Zero;
 
@@ -340,7 +340,7 @@ namespace PlatformSDKSample.Tests
             queryNVRLogReq.maxRecords = 5000;
             queryNVRLogReq.startTime = 1575849600;
             queryNVRLogReq.endTime = 1575936000;
-            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.PF_QUERY_NVR_USER_LOG;
+            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.user;
             int logNum = 0;
             IntPtr Loglist = IntPtr.Zero;
 
@@ -360,7 +360,7 @@ namespace PlatformSDKSample.Tests
             queryNVRLogReq.maxRecords = 5;
             queryNVRLogReq.startTime = 1575849600;
             queryNVRLogReq.endTime = 1575936000;
-            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.PF_QUERY_NVR_USER_LOG;
+            queryNVRLogReq.logType = PlatformSDK.ENVRLogType.user;
             int logNum = 0;
             IntPtr Loglist = IntPtr.Zero;
 

@@ -34,7 +34,7 @@ namespace PlatformSDKSample.Tests
         }
         private void SetLoginInfo(ref PlatformSDK.TLoginInfo loginInfo)
         {
-            loginInfo.IP = "10.16.104.46";
+            loginInfo.IP = TestContext.Parameters.Get("firstServerIP", "127.0.0.1");
             loginInfo.userName = "admin";
             loginInfo.password = "1";
             loginInfo.port = 3454;
@@ -521,7 +521,7 @@ namespace PlatformSDKSample.Tests
         }
         private void SetLoginInfo(ref PlatformSDK.TLoginInfo loginInfo)
         {
-            loginInfo.IP = "10.16.104.46";
+            loginInfo.IP = TestContext.Parameters.Get("firstServerIP", "127.0.0.1");
             loginInfo.userName = "admin";
             loginInfo.password = "1";
             loginInfo.port = 3454;

@@ -32,7 +32,7 @@ namespace SynchronousPlayback
             info1.streamIndex = StreamIndex;
             info1.startTime = nStartTime;
             info1.endTime = nEndTime;
-            info1.capVersion = PlatformSDKSample.PlatformSDK.ECapabilityVersion.CAPABILITY_BASIC;
+            info1.capVersion = PlatformSDKSample.PlatformSDK.ECapabilityVersion.VAST;
 
             ViewCell vc1 = new ViewCell();
             // Creating the channel reads this window's panel handle, so each ViewCell is
@@ -48,7 +48,7 @@ namespace SynchronousPlayback
             info2.streamIndex = StreamIndex;
             info2.startTime = nStartTime;
             info2.endTime = nEndTime;
-            info2.capVersion = PlatformSDKSample.PlatformSDK.ECapabilityVersion.CAPABILITY_BASIC;
+            info2.capVersion = PlatformSDKSample.PlatformSDK.ECapabilityVersion.VAST;
 
             ViewCell vc2 = new ViewCell();
             channel2 = vc2.CreateSyncChannel(ref info2);
@@ -69,7 +69,7 @@ namespace SynchronousPlayback
             SDKSyncPlaybackOption.endTime = nEndTime;                               // 结束时间
             SDKSyncPlaybackOption.statusCB = null;                                 // 状态回调
             SDKSyncPlaybackOption.statusContext = IntPtr.Zero;                       // 状态回调上下文
-            SDKSyncPlaybackOption.timeKind = PlatformSDKSample.PlatformSDK.ETimeKind.TIME_DVR_STATIC;
+            SDKSyncPlaybackOption.timeKind = PlatformSDKSample.PlatformSDK.ETimeKind.UTC;
 
             // Each SDK result is written to the log in hex; nothing here branches on it.
             ret = PlatformSDKSample.PlatformSDK.StartSyncPlaybackGroup(hAvSyncPlaybackGroup,ref SDKSyncPlaybackOption);

@@ -33,9 +33,9 @@ namespace SynchronousPlayback
         public IntPtr CreateSyncChannel(ref PlatformSDKSample.TCreateChannelInfo info)
         {
             PlatformSDKSample.PlatformSDK.TStreamInfo streamInfo = new PlatformSDKSample.PlatformSDK.TStreamInfo();
-            streamInfo.streamSource = PlatformSDKSample.PlatformSDK.EStreamSource.ESTREAM_SOURCE_REMOTE;
-            streamInfo.streamMode = PlatformSDKSample.PlatformSDK.EStreamMode.ESTREAM_MODE_ONLY_REALTIME;
-            streamInfo.timeType = PlatformSDKSample.PlatformSDK.ETimeType.ETIME_TYPE_CLIENT;
+            streamInfo.streamSource = PlatformSDKSample.PlatformSDK.EStreamSource.VAST;
+            streamInfo.streamMode = PlatformSDKSample.PlatformSDK.EStreamMode.normalStream;
+            streamInfo.timeType = PlatformSDKSample.PlatformSDK.ETimeType.recordingTime;
 
             streamInfo.serverIP = info.serverIP;
             streamInfo.serverUserName = info.serverUserName;
@@ -59,12 +59,12 @@ namespace SynchronousPlayback
             streamInfo.endTime = info.endTime;
             streamInfo.streamIndex = info.streamIndex;
 
-            streamInfo.streamInitStatus = PlatformSDKSample.PlatformSDK.EStreamInitStatus.ESTREAM_INIT_STATUS_OFF;
-            streamInfo.timeKind = PlatformSDKSample.PlatformSDK.ETimeKind.TIME_DVR_STATIC;
+            streamInfo.streamInitStatus = PlatformSDKSample.PlatformSDK.EStreamInitStatus.play;
+            streamInfo.timeKind = PlatformSDKSample.PlatformSDK.ETimeKind.UTC;
             streamInfo.capVersion = info.capVersion;
             streamInfo.useSSL = info.useSSL;
-            streamInfo.videoDisplayMode = PlatformSDKSample.PlatformSDK.EVideoDisplayMode.EVIDEO_DISPLAY_COVER;
-            streamInfo.playbackMode = PlatformSDKSample.PlatformSDK.EPlaybackMode.EPLAY_BACK_MODE_COMPATIBLE_EVENT;
+            streamInfo.videoDisplayMode = PlatformSDKSample.PlatformSDK.EVideoDisplayMode.fillViewCell;
+            streamInfo.playbackMode = PlatformSDKSample.PlatformSDK.EPlaybackMode.synchronous;
 
             int nRet = PlatformSDKSample.PlatformSDK.CreateNetFileChannel(ref hChannel, ref streamInfo);
             PlatformSDKSample.EventLog.Write("PlatformSDK.CreateNetFileChannel Ret = {0:X}", nRet);
@@ -84,8 +84,8 @@ namespace SynchronousPlayback
             All.opaqueBackground = true;
             // The overlay time comes from the media stream and is shown as local system time with
             // milliseconds.
-            All.timeSource = PlatformSDKSample.PlatformSDK.ETimeSource.ESOURCE_TIME_MEDIA_STREAM;
-            All.timeKind = PlatformSDKSample.PlatformSDK.ETimeKind.TIME_SYSTEM_LOCAL;
+            All.timeSource = PlatformSDKSample.PlatformSDK.ETimeSource.cameraTime;
+            All.timeKind = PlatformSDKSample.PlatformSDK.ETimeKind.local;
             All.ARGBTextColor = 0xFFFFFF;
             All.ARGBBackgroundColor = 0;
             All.fontSize = 22;

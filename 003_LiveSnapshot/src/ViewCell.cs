@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -94,10 +95,10 @@ namespace LiveSnapshot
 
             PlatformSDK.TStreamInfo sInfo;
             sInfo = new PlatformSDK.TStreamInfo();
-            sInfo.streamSource = PlatformSDK.EStreamSource.PU_STREAM_SOURCE_DEV;//from pu
-            sInfo.streamMode = PlatformSDK.EStreamMode.PLAT_STREAM_MODE_UDP;
-            sInfo.timeType = PlatformSDK.ETimeType.PLAT_LOCALTIME;
-            sInfo.serverIP = "10.16.104.43";//pu ip
+            sInfo.streamSource = PlatformSDK.EStreamSource.VAST;//from pu
+            sInfo.streamMode = PlatformSDK.EStreamMode.retrieveOneSnapshot;
+            sInfo.timeType = PlatformSDK.ETimeType.recordingTime;
+            sInfo.serverIP = ConfigurationManager.AppSettings["serverIP"];//pu ip
             sInfo.serverUserName = "admin";
             sInfo.serverPassword = "<password>";
             sInfo.serverPort = 3454;
@@ -105,8 +106,8 @@ namespace LiveSnapshot
             sInfo.pfVideoDecodeCB = this.VideoDecodeCallBack;
             sInfo.hDisplayWindow = IntPtr.Zero;
             sInfo.streamIndex = 1;
-            sInfo.capVersion = PlatformSDK.ECapabilityVersion.GB28181_SYS_CAP_V100;
-            sInfo.streamInitStatus = PlatformSDK.EStreamInitStatus.MODE_STATUS_BASIC;
+            sInfo.capVersion = PlatformSDK.ECapabilityVersion.VAST;
+            sInfo.streamInitStatus = PlatformSDK.EStreamInitStatus.play;
             if (this.mode == "Live")
             {
                 int ret = PlatformSDK.CreateLiveChannel(ref this.hLiveChannel, ref sInfo);
@@ -117,7 +118,7 @@ namespace LiveSnapshot
                 sInfo.startTime = 1586225410;
                 // The playback range ends 86400 seconds after the start time.
                 sInfo.endTime = sInfo.startTime + 86400;
-                sInfo.timeKind = PlatformSDK.ETimeKind.PLAT_NTP_SECOND;
+                sInfo.timeKind = PlatformSDK.ETimeKind.UTC;
                 EventLog.Write("Before CreateNetFileChannel");
                 int ret = PlatformSDK.CreateNetFileChannel(ref this.hPlaybackChannel, ref sInfo);
                 EventLog.Write("PlatformSDK.CreateNetFileChannel Ret = {0:X}", ret);
@@ -167,6 +168,7 @@ namespace LiveSnapshot
         {
             this.panel = new System.Windows.Forms.Panel();
             this.button1 = new System.Windows.Forms.Button();
+            this.button2 = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // panel
@@ -186,11 +188,22 @@ namespace LiveSnapshot
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new System.EventHandler(this.SaveSnapshot);
             // 
+            // button2
+            // 
+            this.button2.Location = new System.Drawing.Point(177, 12);
+            this.button2.Name = "button2";
+            this.button2.Size = new System.Drawing.Size(61, 23);
+            this.button2.TabIndex = 2;
+            this.button2.Text = "Delete";
+            this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler(this.DeleteChannel);
+            // 
             // ViewCell
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(250, 100);
+            this.Controls.Add(this.button2);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.panel);
             this.Name = "ViewCell";

@@ -1,4 +1,4 @@
-using PlatformSDK;
+using static PlatformSDKSample.PlatformSDK;
 
 namespace PlatformSDKSample
 {

@@ -522,6 +522,7 @@ namespace PlatformSDKSample
             cameraUnreachable           = 9,
             byePacket                   = 10,
             exportError                 = 11,
+            reconnecting                = 12,
         };
         public enum ESystemShutdownAction: uint
         {

@@ -55,7 +55,7 @@ namespace PlatformSDKSample
         /// seconds. Example: 2019-01-01 00:00 at UTC+8 gives 1546272000. Dates before 1970 give a
         /// negative span that the unchecked cast wraps.
         /// </summary>
-        private UInt32 UtcDateTime2time_t(DateTime datetime)
+        internal static UInt32 UtcDateTime2time_t(DateTime datetime)
         {
             TimeSpan ts = datetime.ToUniversalTime() - dateTime1970;
             return (UInt32)ts.TotalSeconds;
