@@ -321,7 +321,8 @@ static int unsendable(const char *id)
     return strchr(id, '<') != NULL;
 }
 
-/* Checks the handle, then the server the call needs, then the ID argument. */
+/* Checks the handle, then the server the call needs (notLogin, 0 for none), then the required
+ * argument: an ID, or "-" for an argument that is given and is not an ID. */
 static uint32_t check(void *h, uint32_t notLogin, const char *id, Session **out)
 {
     Session *s = find_session(h);
@@ -566,7 +567,7 @@ static void *contents(Entry *entries, int num, uint32_t type, int anyType, uint3
         struct tm tm;
         gmtime_r(&t, &tm);
         int len = (int)strftime(text, sizeof text, "%Y-%m-%d %H:%M:%S", &tm);
-        len += snprintf(text + len, sizeof text - len, " %s", anyType ? e->text : "");
+        if (anyType) len += snprintf(text + len, sizeof text - len, " %s", e->text);
         list[n].content = strdup(text);
         list[n++].contentLen = len;
     }
