@@ -72,9 +72,8 @@ namespace PlatformSDKSample.Tests
         public void SyncPlaybackOnOneClock()
         {
             Login();
-            ViewCell[] cells = null;
             Click(mainUI, "buttonSyncPlayback");
-            cells = Application.OpenForms.OfType<ViewCell>().ToArray();
+            ViewCell[] cells = Application.OpenForms.OfType<ViewCell>().ToArray();
 
             Assert.AreEqual(2, cells.Length);
             Assert.IsTrue(Pump(() => cells.All(c => c.frameUTCTimeSecond > SpanStartSeconds + 1)));
