@@ -60,12 +60,12 @@ namespace PlatformSDKSample.Tests
         }
 
         [Test]
-        public void PlaybackPausesResumesAndPlaysBackward()
+        public void PlaybackPausesResumesPlaysBackwardAndIsCreatedAgain()
         {
             Login();
             SetSpan(SpanStart, 60);
             ViewCell cell = Open<ViewCell>("buttonPlayback");
-            Assert.IsTrue(Pump(() => cell.frameUTCTimeSecond >= SpanStartSeconds + 2));
+            Assert.IsTrue(Pump(() => cell.frameUTCTimeSecond >= SpanStartSeconds + 6));
 
             Click(cell, "buttonForwardOperation");
             Wait(300);
@@ -76,6 +76,18 @@ namespace PlatformSDKSample.Tests
             Click(cell, "buttonForwardOperation");
             Click(cell, "buttonBackwardOperation");
             Assert.IsTrue(Pump(() => cell.frameUTCTimeSecond < pausedAt));
+
+            // The first ► pauses, the second plays again, forward.
+            Click(cell, "buttonForwardOperation");
+            Click(cell, "buttonForwardOperation");
+            uint resumedAt = cell.frameUTCTimeSecond;
+            Assert.IsTrue(Pump(() => cell.frameUTCTimeSecond > resumedAt));
+
+            // ▣ deletes the channel; ► creates it again from the span's start.
+            Click(cell, "buttonStop");
+            uint stoppedAt = cell.frameUTCTimeSecond;
+            Click(cell, "buttonForwardOperation");
+            Assert.IsTrue(Pump(() => cell.frameUTCTimeSecond < stoppedAt));
         }
 
         [Test]

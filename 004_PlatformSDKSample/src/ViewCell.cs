@@ -71,8 +71,8 @@ namespace PlatformSDKSample
         private EStreamState streamState;
 
         /// <summary>
-        /// Holds the settings of the last live create or local file path, used by ReCreateChannel
-        /// and the stop/play buttons.
+        /// Holds the settings of the last live or playback create or local file path, used by
+        /// ReCreateChannel and the stop/play buttons.
         /// </summary>
         private TCreateChannelInfo reCreateChannelInfo = new TCreateChannelInfo();
 
@@ -501,6 +501,8 @@ namespace PlatformSDKSample
 
         private void CreateNetFileChannel(TCreateChannelInfo info)
         {
+            reCreateChannelInfo = info;
+
             PlatformSDK.TStreamInfo streamInfo = new PlatformSDK.TStreamInfo();
             streamInfo.streamSource = PlatformSDK.EStreamSource.VAST;
             streamInfo.streamMode = PlatformSDK.EStreamMode.normalStream;
@@ -858,6 +860,8 @@ namespace PlatformSDKSample
         {
             playDirection = PlatformSDK.EPlayDirection.forward;
             HandleOperation();
+            int ret = PlatformSDK.UpdatePlaybackDirection(hChannel, PlatformSDK.EPlayDirection.forward);
+            EventLog.Write("PlatformSDK.UpdatePlaybackDirection to forward Ret = {0:X}", ret);
         }
 
         private void ChangeSpeed()
