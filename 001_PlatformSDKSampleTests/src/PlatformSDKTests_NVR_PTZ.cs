@@ -47,6 +47,7 @@ namespace PlatformSDKSample.Tests
                 PlatformSDK.StopPTZControl(loginHandle, ref continuousPTZRequest);
                 PlatformSDK.Logout(ref loginHandle);
             }
+            gcThis.Free();
         }
 
         void SetLoginInfo(ref PlatformSDK.TLoginInfo loginInfo)
@@ -82,20 +83,23 @@ namespace PlatformSDKSample.Tests
 
         /// <summary>
         /// Returns the camera's raw text response; the tests compare only whether it changed, never
-        /// parse it. The response is closed, so its connection goes back to the pool.
+        /// parse it. The client, the response and its reader are disposed, so the connection is
+        /// closed.
         /// </summary>
         private string getPanFromWeb()
         {
             var myCredentials = new NetworkCredential("root", "<camera-password>");
-            WebClient wc = new WebClient();
-            wc.Credentials = myCredentials;
-            // Goes straight to the camera, not through the recorder, so the check does not depend
-            // on the SDK under test.
-            var stream = wc.OpenRead(TestContext.Parameters.Get("cameraPanURL", "http://127.0.0.1:18003/cgi-bin/camctrl/camctrl.cgi?getpan"));
-            StreamReader sr = new StreamReader(stream);
-            string str = sr.ReadToEnd();
-            sr.Close();
-            return str;
+            using (WebClient wc = new WebClient())
+            {
+                wc.Credentials = myCredentials;
+                // Goes straight to the camera, not through the recorder, so the check does not
+                // depend on the SDK under test.
+                using (var stream = wc.OpenRead(TestContext.Parameters.Get("cameraPanURL", "http://127.0.0.1:18003/cgi-bin/camctrl/camctrl.cgi?getpan")))
+                using (StreamReader sr = new StreamReader(stream))
+                {
+                    return sr.ReadToEnd();
+                }
+            }
         }
 
         [Test]

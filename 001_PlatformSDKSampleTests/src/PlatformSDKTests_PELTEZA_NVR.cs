@@ -23,14 +23,19 @@ namespace PlatformSDKSample.Tests
         /// Filled from the SDK's event callback and read by the DO tests after a fixed wait.
         /// </summary>
         private List<PlatformSDK.TEventInfo> eventList = new List<PlatformSDK.TEventInfo>(); 
+        /// <summary>
+        /// The event callback handed to MonitorEvent, kept here so it lives as long as the native
+        /// side may call it.
+        /// </summary>
+        private PlatformSDK.pfEventCallBack eventCallBack;
 
         /// <summary>
         /// Never assigned, so login passes a null message callback.
         /// </summary>
         private PlatformSDK.pfMessCallBack messCB;
         /// <summary>
-        /// A fresh GCHandle is allocated on every SetUp and never freed in the shown code; its
-        /// IntPtr form is what login carries as context.
+        /// A fresh GCHandle is allocated on every SetUp and freed in TearDown; its IntPtr form is
+        /// what login carries as context.
         /// </summary>
         private GCHandle gcThis;
 
@@ -57,6 +62,7 @@ namespace PlatformSDKSample.Tests
             {
                 PlatformSDK.Logout(ref loginHandle);
             }     
+            gcThis.Free();
         }
 
         /// <summary>
@@ -123,9 +129,9 @@ namespace PlatformSDKSample.Tests
         [Test]
         public void DeleteAbnormalEvent_success()
         {
-            // The unmanaged copy made here is not freed in the shown code.
             IntPtr ip = Marshal.StringToHGlobalAnsi("/Event/system/0/volume_error/0");
             uint result = PlatformSDK.DeleteAbnormalEvent(loginHandle, ip);
+            Marshal.FreeHGlobal(ip);
             Assert.AreEqual(0, result);
         }
 
@@ -136,6 +142,7 @@ namespace PlatformSDKSample.Tests
             // GENERAL_E_FAIL.
             IntPtr ip = Marshal.StringToHGlobalAnsi("0");
             uint result = PlatformSDK.DeleteAbnormalEvent(loginHandle, ip);
+            Marshal.FreeHGlobal(ip);
             Assert.AreEqual(PlatformSDK.GENERAL_E_FAIL, result);
         }
 
@@ -152,7 +159,10 @@ namespace PlatformSDKSample.Tests
                 // a 40-byte struct starts 80 bytes in. ToInt64 keeps the sum from overflowing on
                 // 64-bit.
                 PlatformSDK.TEventInfo eventInfo = (PlatformSDK.TEventInfo)Marshal.PtrToStructure(new IntPtr(eventListInfo.pEventList.ToInt64() + Marshal.SizeOf(typeof(PlatformSDK.TEventInfo)) * i), typeof(PlatformSDK.TEventInfo));
-                eventList.Add(eventInfo);
+                lock (eventList)
+                {
+                    eventList.Add(eventInfo);
+                }
             }
         }
 
@@ -162,18 +172,23 @@ namespace PlatformSDKSample.Tests
             // Forces DO 1 high first so the later switch to low is a real state change that
             // produces an event.
             PlatformSDK.SetNVRDO(loginHandle, 1, 1);
-            // This delegate lives only in a local; nothing else holds it, so the GC may collect it
-            // while native code still calls back.
-            PlatformSDK.pfEventCallBack eventCallBack = new PlatformSDK.pfEventCallBack(EventCallBack);
+            eventCallBack = new PlatformSDK.pfEventCallBack(EventCallBack);
             PlatformSDK.MonitorEvent(loginHandle, eventCallBack, IntPtr.Zero);
             // Cleared after monitoring starts, so events from the initial set or from earlier
             // tests do not satisfy the check.
-            eventList.Clear();
+            lock (eventList)
+            {
+                eventList.Clear();
+            }
+            // A collection now must not take the callback the SDK still holds.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
 
             PlatformSDK.SetNVRDO(loginHandle, 1, 0);
             // Fixed one-second wait for the event callback; a slower device makes the test fail.
             System.Threading.Thread.Sleep(1000);
 
+            lock (eventList)
             Assert.AreEqual(true, eventList.Exists(eventInfo => { return eventInfo.eventType == PlatformSDK.EEventType.DO
                                                                         && eventInfo.deviceType == PlatformSDK.EDeviceType.station
                                                                         && eventInfo.index == 1
@@ -185,13 +200,17 @@ namespace PlatformSDKSample.Tests
         {
             // Forces DO 1 low first so the switch to high generates the expected event.
             PlatformSDK.SetNVRDO(loginHandle, 1, 0);
-            PlatformSDK.pfEventCallBack eventCallBack = new PlatformSDK.pfEventCallBack(EventCallBack);
+            eventCallBack = new PlatformSDK.pfEventCallBack(EventCallBack);
             PlatformSDK.MonitorEvent(loginHandle, eventCallBack, IntPtr.Zero);
-            eventList.Clear();
+            lock (eventList)
+            {
+                eventList.Clear();
+            }
 
             PlatformSDK.SetNVRDO(loginHandle, 1, 1);           
             System.Threading.Thread.Sleep(1000);
 
+            lock (eventList)
             Assert.AreEqual(true, eventList.Exists(eventInfo => { return eventInfo.eventType == PlatformSDK.EEventType.DO
                                                                         && eventInfo.deviceType == PlatformSDK.EDeviceType.station
                                                                         && eventInfo.index == 1

@@ -20,7 +20,7 @@ namespace PlatformSDKSample.Tests
         {
             loginHandle = IntPtr.Zero;
             // GCHandle.Alloc runs once per test, and the handle is passed to the native side as
-            // the callback context. Nothing shown frees it.
+            // the callback context. TearDown frees it.
             gcThis = GCHandle.Alloc(this);
         }
 
@@ -31,6 +31,7 @@ namespace PlatformSDKSample.Tests
             // zero are the ones that expect GENERAL_E_VNDP_INVALID_HANDLE.
             if(loginHandle!= IntPtr.Zero)
                 PlatformSDK.Logout(ref loginHandle);
+            gcThis.Free();
         }
         private void SetLoginInfo(ref PlatformSDK.TLoginInfo loginInfo)
         {
@@ -226,10 +227,10 @@ namespace PlatformSDKSample.Tests
             SetLoginInfo(ref loginInputInfo);
             PlatformSDK.Login(ref loginHandle, ref loginInputInfo);
 
-            // StringToHGlobalAnsi allocates unmanaged memory that these tests never free.
             IntPtr devID = Marshal.StringToHGlobalAnsi("C_13");
             PlatformSDK.TSDKPresetList presetList = new PlatformSDK.TSDKPresetList();
             uint ret = PlatformSDK.GetPresetList(loginHandle, devID, ref presetList);
+            Marshal.FreeHGlobal(devID);
 
             Assert.AreEqual(0, ret);
             Assert.AreEqual(2, presetList.dwPresetNum);
@@ -245,6 +246,7 @@ namespace PlatformSDKSample.Tests
             IntPtr devID = Marshal.StringToHGlobalAnsi("C_13<<");
             PlatformSDK.TSDKPresetList presetList = new PlatformSDK.TSDKPresetList();
             uint ret = PlatformSDK.GetPresetList(loginHandle, devID, ref presetList);
+            Marshal.FreeHGlobal(devID);
 
             Assert.AreEqual(PlatformSDK.SERVER_CONNECTION_E_VNDP_TUNNEL_SEND_MESSAGE_FAIL, ret);
         }
@@ -255,6 +257,7 @@ namespace PlatformSDKSample.Tests
             IntPtr devID = Marshal.StringToHGlobalAnsi("C_13");
             PlatformSDK.TSDKPresetList presetList = new PlatformSDK.TSDKPresetList();
             uint ret = PlatformSDK.GetPresetList(loginHandle, devID, ref presetList);
+            Marshal.FreeHGlobal(devID);
 
             Assert.AreEqual(PlatformSDK.GENERAL_E_VNDP_INVALID_HANDLE, ret);
         }
@@ -284,6 +287,8 @@ namespace PlatformSDKSample.Tests
             IntPtr devID = Marshal.StringToHGlobalAnsi("C_13");
             IntPtr presetID = Marshal.StringToHGlobalAnsi("P1");
             uint ret = PlatformSDK.MoveToPreset(loginHandle, devID, presetID);
+            Marshal.FreeHGlobal(devID);
+            Marshal.FreeHGlobal(presetID);
 
             Assert.AreEqual(0, ret);
         }
@@ -298,6 +303,8 @@ namespace PlatformSDKSample.Tests
             IntPtr devID = Marshal.StringToHGlobalAnsi("C_13<<<");
             IntPtr presetID = Marshal.StringToHGlobalAnsi("P1");
             uint ret = PlatformSDK.MoveToPreset(loginHandle, devID, presetID);
+            Marshal.FreeHGlobal(devID);
+            Marshal.FreeHGlobal(presetID);
 
             Assert.AreEqual(PlatformSDK.SERVER_CONNECTION_E_VNDP_TUNNEL_SEND_MESSAGE_FAIL, ret);
         }
@@ -308,6 +315,8 @@ namespace PlatformSDKSample.Tests
             IntPtr devID = Marshal.StringToHGlobalAnsi("C_13");
             IntPtr presetID = Marshal.StringToHGlobalAnsi("P1");
             uint ret = PlatformSDK.MoveToPreset(loginHandle, devID, presetID);
+            Marshal.FreeHGlobal(devID);
+            Marshal.FreeHGlobal(presetID);
 
             Assert.AreEqual(PlatformSDK.GENERAL_E_VNDP_INVALID_HANDLE, ret);
         }
@@ -322,6 +331,7 @@ namespace PlatformSDKSample.Tests
             IntPtr devID = IntPtr.Zero;
             IntPtr presetID = Marshal.StringToHGlobalAnsi("P1");
             uint ret = PlatformSDK.MoveToPreset(loginHandle, devID, presetID);
+            Marshal.FreeHGlobal(presetID);
 
             Assert.AreEqual(PlatformSDK.GENERAL_E_VNDP_INVALID_ARG, ret);
         }
@@ -518,6 +528,7 @@ namespace PlatformSDKSample.Tests
         {
             if (loginHandle != IntPtr.Zero)
                 PlatformSDK.Logout(ref loginHandle);
+            gcThis.Free();
         }
         private void SetLoginInfo(ref PlatformSDK.TLoginInfo loginInfo)
         {
@@ -570,6 +581,7 @@ namespace PlatformSDKSample.Tests
         {
             IntPtr tempKeyStr = Marshal.StringToHGlobalAnsi("/Event/system/0/volume_error/0");
             uint ret = PlatformSDK.DeleteAbnormalEvent(loginHandle, tempKeyStr);
+            Marshal.FreeHGlobal(tempKeyStr);
             Assert.AreEqual(PlatformSDK.SERVER_CONNECTION_E_CONFIG_SERVER_NOT_LOGIN, ret);
         }
 
