@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -152,28 +151,35 @@ namespace PlatformSDKSample.Tests
         [Test]
         public void SynchronousPlaybackSeeksBothWindows()
         {
-            Type program = typeof(SynchronousPlayback.ViewCell).Assembly.GetType("SynchronousPlayback.Program");
-            Thread ui = new Thread(() => program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
-            ui.SetApartmentState(ApartmentState.STA);
-            SynchronousPlayback.ViewCell[] cells = null;
-            string log = Log(() =>
+            MethodInfo main = typeof(SynchronousPlayback.ViewCell).Assembly.GetType("SynchronousPlayback.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            // The program runs its message loop on this thread, and the user's steps run from it:
+            // a seek in each window, then both windows closed, which must end the program. The
+            // second timer ends the loop if the program does not.
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
+            System.Windows.Forms.Timer limit = new System.Windows.Forms.Timer { Interval = 10000 };
+            bool stillRunning = false;
+            user.Tick += (sender, e) =>
             {
-                ui.Start();
-                Assert.IsTrue(Pump(() => (cells = Application.OpenForms.OfType<SynchronousPlayback.ViewCell>().ToArray()).Length == 2));
-                cells[1].Invoke(new Action(() => Get<Button>(cells[1], "button1").PerformClick()));
-                cells[0].Invoke(new Action(() =>
-                {
-                    Get<DateTimePicker>(cells[0], "endTimePicker").Value = new DateTime(2019, 12, 20, 9, 0, 0);
-                    Get<Button>(cells[0], "button1").PerformClick();
-                }));
-                cells[0].Invoke(new Action(Application.ExitThread));
-                ui.Join(5000);
-            });
+                SynchronousPlayback.ViewCell[] cells = Application.OpenForms.OfType<SynchronousPlayback.ViewCell>().ToArray();
+                user.Stop();
+                Get<Button>(cells[1], "button1").PerformClick();
+                Get<DateTimePicker>(cells[0], "endTimePicker").Value = new DateTime(2019, 12, 20, 9, 0, 0);
+                Get<Button>(cells[0], "button1").PerformClick();
+                Array.ForEach(cells, c => c.Close());
+            };
+            limit.Tick += (sender, e) => { stillRunning = true; Application.ExitThread(); };
+            user.Start();
+            limit.Start();
+            string log = Log(() => main.Invoke(null, new object[] { new string[0] }));
+            limit.Dispose();
+            user.Dispose();
 
+            Assert.IsFalse(stillRunning);
             Assert.AreEqual(2, log.Split('\n').Count(line => line.Contains("InsertChannelToGroup Ret = 0")));
             StringAssert.Contains("StartSyncPlaybackGroup Ret = 0", log);
             StringAssert.Contains("UpdateSyncPlaybackOption Ret = 0", log);
             StringAssert.Contains("UpdateSyncPlaybackOption Ret = 80000003", log);
+            StringAssert.Contains("PlatformSDK.Release Ret = 0", log);
         }
 
         [Test]

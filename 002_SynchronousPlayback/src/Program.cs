@@ -77,9 +77,15 @@ namespace SynchronousPlayback
 
             vc1.Show();
             vc2.Show();
-            // With no main form, the message loop keeps running after both windows close, until
-            // Application.Exit is called.
+            // With no main form, the message loop ends when the second window is closed.
+            int openWindows = 2;
+            FormClosedEventHandler closed = (sender, e) => { if (--openWindows == 0) Application.ExitThread(); };
+            vc1.FormClosed += closed;
+            vc2.FormClosed += closed;
             Application.Run();
+
+            ret = PlatformSDKSample.PlatformSDK.Release();
+            PlatformSDKSample.EventLog.Write("PlatformSDK.Release Ret = {0:X}", ret);
         }
 
         /// <summary>
@@ -106,6 +112,7 @@ namespace SynchronousPlayback
 
             int ret = PlatformSDKSample.PlatformSDK.UpdateSyncPlaybackOption(hAvSyncPlaybackGroup, ref SDKChannelList, ref SDKPlaybackOption);
             PlatformSDKSample.EventLog.Write("PlatformSDK.UpdateSyncPlaybackOption Ret = {0:X}", ret);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(pointerArray);
         }
 
         private static IntPtr hAvSyncPlaybackGroup = IntPtr.Zero;
