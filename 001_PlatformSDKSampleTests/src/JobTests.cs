@@ -190,11 +190,22 @@ namespace PlatformSDKSample.Tests
             Button snapshot = Get<Button>(cell, "button1");
 
             snapshot.PerformClick();
+            // A collection before the frame arrives must not take the callback the SDK holds.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
 
             Assert.IsTrue(Pump(() => snapshot.Enabled && Directory.GetFiles(".", "*.jpg").Length > 0));
             string file = Path.GetFileName(Directory.GetFiles(".", "*.jpg").Single());
             StringAssert.StartsWith(@"D:\Export1\20200407_021010_", file);
             Assert.AreEqual(0xFF, File.ReadAllBytes(file)[0]);
+
+            // A window closed before its frame arrives deletes its channel, so nothing is saved.
+            LiveSnapshot.ViewCell live = new LiveSnapshot.ViewCell("Live");
+            live.Show();
+            Get<Button>(live, "button1").PerformClick();
+            live.Close();
+            Wait(500);
+            Assert.AreEqual(1, Directory.GetFiles(".", "*.jpg").Length);
         }
     }
 }

@@ -21,9 +21,15 @@ namespace LiveSnapshot
                 view2 = new ViewCell("Playback");
             view1.Show();
             view2.Show();
-            // With no main form passed, closing both windows does not end the message loop.
+            // With no main form passed, the message loop ends when the second window is closed.
+            int openWindows = 2;
+            FormClosedEventHandler closed = (sender, e) => { if (--openWindows == 0) Application.ExitThread(); };
+            view1.FormClosed += closed;
+            view2.FormClosed += closed;
             Application.Run();
 
+            ret = PlatformSDKSample.PlatformSDK.Release();
+            PlatformSDKSample.EventLog.Write("PlatformSDK.Release Ret = {0:X}", ret);
 
         }
     }

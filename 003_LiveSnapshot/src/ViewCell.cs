@@ -21,6 +21,7 @@ namespace LiveSnapshot
         public ViewCell(string name)
         {
             this.mode = name;
+            this.videoDecodeCB = this.VideoDecodeCallBack;
             this.InitializeComponent(name);
         }
 
@@ -36,6 +37,12 @@ namespace LiveSnapshot
                 EventLog.Write("Decode buffer is empty");
                 return;
             }
+            // Only the first frame after a click is saved, and only its callback deletes the
+            // channel.
+            if (Interlocked.Exchange(ref this.snapshotPending, 0) == 0)
+            {
+                return;
+            }
 
             this.SaveImage(ref decodeInfo);
 
@@ -49,7 +56,18 @@ namespace LiveSnapshot
                 };
             // The button belongs to the UI thread, so it is re-enabled through Invoke, which
             // blocks until that thread runs the delegate.
-            this.Invoke(act, true);
+            try
+            {
+                this.Invoke(act, true);
+            }
+            catch (ObjectDisposedException)
+            {
+                EventLog.Write("ViewCell is disposed");
+            }
+            catch (InvalidOperationException)
+            {
+                EventLog.Write("ViewCell is not created");
+            }
         }//VideoDecodeCallBack
 
         private void SaveImage(ref PlatformSDK.TVideoDecodeInfo decodeInfo)
@@ -75,9 +93,10 @@ namespace LiveSnapshot
                 byte[] data = new byte[decodeInfo.bufSize];
                 Marshal.Copy(decodeInfo.pBuffer, data, 0, decodeInfo.bufSize);
 
-                FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write);
-                fs.Write(data, 0, decodeInfo.bufSize);
-                fs.Close();
+                using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+                {
+                    fs.Write(data, 0, decodeInfo.bufSize);
+                }
 
                 EventLog.Write("SaveImage finished !!!");
             }
@@ -92,6 +111,7 @@ namespace LiveSnapshot
             // Disabled until the decode callback re-enables it, so one click opens only one
             // channel.
             this.button1.Enabled = false;
+            this.snapshotPending = 1;
 
             PlatformSDK.TStreamInfo sInfo;
             sInfo = new PlatformSDK.TStreamInfo();
@@ -103,7 +123,7 @@ namespace LiveSnapshot
             sInfo.serverPassword = "<password>";
             sInfo.serverPort = 3454;
             sInfo.cameraID = "C_1";
-            sInfo.pfVideoDecodeCB = this.VideoDecodeCallBack;
+            sInfo.pfVideoDecodeCB = this.videoDecodeCB;
             sInfo.hDisplayWindow = IntPtr.Zero;
             sInfo.streamIndex = 1;
             sInfo.capVersion = PlatformSDK.ECapabilityVersion.VAST;
@@ -131,7 +151,7 @@ namespace LiveSnapshot
         }//DeleteChannel
 
         /// <summary>
-        /// Called both from the callback's worker thread and from the DeleteChannel handler.
+        /// Called from the callback's worker thread, the DeleteChannel handler and Dispose.
         /// </summary>
         private void doDeleteChannel()
         {
@@ -151,6 +171,11 @@ namespace LiveSnapshot
 
         protected override void Dispose(bool disposing)
         {
+            // A channel still waiting for its frame is deleted with the window.
+            if (disposing && Interlocked.Exchange(ref this.snapshotPending, 0) == 1)
+            {
+                this.doDeleteChannel();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -222,5 +247,13 @@ namespace LiveSnapshot
         private IntPtr hLiveChannel = IntPtr.Zero;
         private IntPtr hPlaybackChannel = IntPtr.Zero;
         private readonly string mode = "";
+        /// <summary>
+        /// The delegate the SDK calls is kept here, so it lives as long as the window.
+        /// </summary>
+        private readonly PlatformSDK.pfVideoDecodeCallBack videoDecodeCB;
+        /// <summary>
+        /// 1 from a click until its frame is taken or the window is closed.
+        /// </summary>
+        private int snapshotPending;
     }
 }
