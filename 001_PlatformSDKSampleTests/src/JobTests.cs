@@ -60,11 +60,22 @@ namespace PlatformSDKSample.Tests
         public void RawPlaybackDrawsTheFrames()
         {
             Login();
-            ViewCell cell = Open<ViewCell>("buttonRawPlayback");
-            Panel view = Get<Panel>(cell, "panelViewCell");
+            // The frames reach the panel on the thread that owns it.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                ViewCell cell = Open<ViewCell>("buttonRawPlayback");
+                Panel view = Get<Panel>(cell, "panelViewCell");
 
-            Assert.IsTrue(Pump(() => view.BackgroundImage != null));
-            Assert.AreEqual(view.Size, view.BackgroundImage.Size);
+                Assert.IsTrue(Pump(() => view.BackgroundImage != null));
+                object first = view.BackgroundImage;
+                Assert.IsTrue(Pump(() => view.BackgroundImage != first));
+                Assert.AreEqual(view.Size, view.BackgroundImage.Size);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Test]

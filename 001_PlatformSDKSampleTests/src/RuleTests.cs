@@ -157,6 +157,10 @@ namespace PlatformSDKSample.Tests
             Assert.AreNotEqual(before, stopped);
             Wait(400);
             Assert.AreEqual(stopped, Pan());
+            Get<TextBox>(panel, "textBoxSpeed").Text = "";
+            Click(panel, "buttonContinuousPTZ");
+            Wait(400);
+            Assert.AreEqual(stopped, Pan());
 
             Click(panel, "button1");
             Assert.AreEqual("Presets: P1, P2", Get<Label>(mainUI, "labelResult").Text);

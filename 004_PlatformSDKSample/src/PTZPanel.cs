@@ -190,10 +190,15 @@ namespace PlatformSDKSample
         private void buttonContinuousPTZ_Click(object sender, System.EventArgs e)
         {
             // The arguments are speed, X, Y, in that order. The boxes default to speed 1 and X, Y
-            // 0. int.Parse throws on empty or non-numeric text and on values outside the int
-            // range, and nothing here catches it.
-            mainUI.ContinuousPTZCtrl(int.Parse(this.textBoxSpeed.Text),
-                  int.Parse(this.textBoxX.Text), int.Parse(this.textBoxY.Text));
+            // 0. Nothing is sent while a box holds no whole number.
+            int speed, x, y;
+            if (!int.TryParse(this.textBoxSpeed.Text, out speed) || !int.TryParse(this.textBoxX.Text, out x)
+                || !int.TryParse(this.textBoxY.Text, out y))
+            {
+                EventLog.Write("Speed, X and Y must be whole numbers");
+                return;
+            }
+            mainUI.ContinuousPTZCtrl(speed, x, y);
         }
 
         //停止

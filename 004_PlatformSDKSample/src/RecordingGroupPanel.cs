@@ -106,6 +106,7 @@ namespace PlatformSDKSample
         {
             treeViewRecordingGroupDevices.Nodes.Clear();
             deviceInfoList.Clear();
+            pathInfoList.Clear();
             groupInfoList.Clear();
             TreeNode host = new TreeNode("Host");
             // Element i of the unmanaged array is at base + SizeOf * i, e.g. with a 100-byte

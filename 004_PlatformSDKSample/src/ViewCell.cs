@@ -208,12 +208,28 @@ namespace PlatformSDKSample
             // 00:00:00.
             DateTime frameTime = new DateTime(1970, 1, 1).AddSeconds(imageInfo.frameSecond);
             string drawString = frameTime.ToString() + "." + imageInfo.frameMilSec.ToString() + "  FPS = " + frameCounter.getFPS();
-            panelViewCell.BackgroundImage = bm;
+            g.Dispose();
+            ShowOnViewcell(bm);
+        }
+
+        /// <summary>
+        /// Runs on the UI thread. The image shown before is released once it is replaced.
+        /// </summary>
+        private void ShowOnViewcell(Image image)
+        {
+            Image shown = panelViewCell.BackgroundImage;
+            panelViewCell.BackgroundImage = image;
+            if (shown != null)
+            {
+                shown.Dispose();
+            }
         }
 
         private void TestLoopShowSnapshot()
         {
             timerLoopShowSnapshot.Elapsed += new System.Timers.ElapsedEventHandler(ShowSnapshot);
+            // Elapsed runs on the UI thread, which owns the panel that ShowSnapshot draws in.
+            timerLoopShowSnapshot.SynchronizingObject = this;
             timerLoopShowSnapshot.AutoReset = true;
             timerLoopShowSnapshot.Enabled = true;
         }
@@ -269,8 +285,25 @@ namespace PlatformSDKSample
             byte[] buffer = new byte[bufferSize];
             Marshal.Copy(pBuffer, buffer, 0, (int)bufferSize);
             Bitmap bmp = GetDataPicture(width, height, buffer);
-            Bitmap bmp_resize = ResizeBitmap(bmp, panelViewCell.Width, panelViewCell.Height);
-            panelViewCell.BackgroundImage = bmp_resize;
+            try
+            {
+                // The panel belongs to the UI thread, so it is read and drawn there. BeginInvoke
+                // does not block the SDK thread.
+                this.BeginInvoke(new MethodInvoker(delegate ()
+                {
+                    Bitmap bmp_resize = ResizeBitmap(bmp, panelViewCell.Width, panelViewCell.Height);
+                    bmp.Dispose();
+                    ShowOnViewcell(bmp_resize);
+                }));
+            }
+            catch (ObjectDisposedException)
+            {
+                EventLog.Write("ViewCell is disposed");
+            }
+            catch (InvalidOperationException)
+            {
+                EventLog.Write("ViewCell is not created");
+            }
         }
 
         private void RawDataCallBack(IntPtr hChannel, IntPtr pBuffer, uint bufferSize, int height, int width, uint frameSecond, uint frameMSec)
@@ -497,6 +530,9 @@ namespace PlatformSDKSample
             }
             int ret = PlatformSDK.DeleteLiveChannel(ref hChannel);
             EventLog.Write("PlatformSDK.DeleteLiveChannel Ret = {0:X}", ret);
+
+            // Also stops the decode-mode timer, as DeleteNetFileChannel does.
+            this.timerLoopShowSnapshot.Enabled = false;
         }
 
         private void CreateNetFileChannel(TCreateChannelInfo info)
@@ -964,6 +1000,8 @@ namespace PlatformSDKSample
             snapInfo.pszFileName = outputName;
             int ret = PlatformSDK.SaveChannelSnapshot(hChannel, ref snapInfo);
             EventLog.Write("PlatformSDK.SaveChannelSnapshot Ret = {0:X}", ret);
+            Marshal.FreeHGlobal(outputPath);
+            Marshal.FreeHGlobal(outputName);
         }
 
         private void reconnectButton_Click(object sender, EventArgs e)
@@ -997,9 +1035,10 @@ namespace PlatformSDKSample
             {
                 byte[] buffer = new byte[snapInfo.bufSize];
                 Marshal.Copy(snapInfo.pBuffer, buffer, 0, snapInfo.bufSize);
-                FileStream wd = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write);
-                wd.Write(buffer, 0, snapInfo.bufSize);
-                wd.Close();
+                using (FileStream wd = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+                {
+                    wd.Write(buffer, 0, snapInfo.bufSize);
+                }
             }
             catch (IOException ex)
             {
@@ -1009,6 +1048,10 @@ namespace PlatformSDKSample
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                timerLoopShowSnapshot.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
