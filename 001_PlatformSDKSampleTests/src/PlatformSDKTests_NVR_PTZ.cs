@@ -83,8 +83,7 @@ namespace PlatformSDKSample.Tests
 
         /// <summary>
         /// Returns the camera's raw text response; the tests compare only whether it changed, never
-        /// parse it. The client, the response and its reader are disposed, so the connection is
-        /// closed.
+        /// parse it. The client is disposed, so the connection is closed.
         /// </summary>
         private string getPanFromWeb()
         {
@@ -94,11 +93,7 @@ namespace PlatformSDKSample.Tests
                 wc.Credentials = myCredentials;
                 // Goes straight to the camera, not through the recorder, so the check does not
                 // depend on the SDK under test.
-                using (var stream = wc.OpenRead(TestContext.Parameters.Get("cameraPanURL", "http://127.0.0.1:18003/cgi-bin/camctrl/camctrl.cgi?getpan")))
-                using (StreamReader sr = new StreamReader(stream))
-                {
-                    return sr.ReadToEnd();
-                }
+                return wc.DownloadString(TestContext.Parameters.Get("cameraPanURL", "http://127.0.0.1:18003/cgi-bin/camctrl/camctrl.cgi?getpan"));
             }
         }
 

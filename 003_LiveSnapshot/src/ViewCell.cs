@@ -93,10 +93,7 @@ namespace LiveSnapshot
                 byte[] data = new byte[decodeInfo.bufSize];
                 Marshal.Copy(decodeInfo.pBuffer, data, 0, decodeInfo.bufSize);
 
-                using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
-                {
-                    fs.Write(data, 0, decodeInfo.bufSize);
-                }
+                File.WriteAllBytes(fileName, data);
 
                 EventLog.Write("SaveImage finished !!!");
             }

@@ -1035,10 +1035,7 @@ namespace PlatformSDKSample
             {
                 byte[] buffer = new byte[snapInfo.bufSize];
                 Marshal.Copy(snapInfo.pBuffer, buffer, 0, snapInfo.bufSize);
-                using (FileStream wd = new FileStream(fileName, FileMode.Create, FileAccess.Write))
-                {
-                    wd.Write(buffer, 0, snapInfo.bufSize);
-                }
+                File.WriteAllBytes(fileName, buffer);
             }
             catch (IOException ex)
             {
